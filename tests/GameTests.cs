@@ -266,7 +266,7 @@ public class GameTests
 		Assert.DoesNotContain("QuitDialog", Printed());
 		Assert.Equal(1f, Time.timeScale);
 		Run("key Escape;tap QuitYesButton;show");
-		Assert.Contains("Quit", Printed());
+		Assert.Equal("Quit", Printed().Trim());
 		Assert.True(Application.quitRequested);
 	}
 
