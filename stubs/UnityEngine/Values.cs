@@ -56,11 +56,9 @@ namespace UnityEngine
 		}
 	}
 
+	// Rotations are only drawn; the identity is all that src/ asks for.
 	public struct Quaternion
 	{
-		public float x;
-		public float y;
-		public float z;
 		public float w;
 
 		public static Quaternion identity
