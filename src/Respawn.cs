@@ -81,11 +81,12 @@ public class Respawn : MonoBehaviour
 				lastTime = Time.time;
 				
 				// Picks the next wait at random; one within 0.2 s of the previous wait is
-				// replaced, and the result is clamped into [regenMin, regenMax].
+				// replaced by the previous wait moved 0.2 s away from the nearer end of the range,
+				// and the result is clamped into [regenMin, regenMax].
 				float randomSpawnTime = UnityEngine.Random.Range (regenMin, regenMax);
 				float distance = Mathf.Abs (turm - randomSpawnTime);
 				if (distance < 0.2f) {
-						turm = Mathf.Abs (turm - regenMin) > Mathf.Abs (turm - regenMax) ? distance -0.2f : distance + 0.2f;
+						turm = Mathf.Abs (turm - regenMin) > Mathf.Abs (turm - regenMax) ? turm -0.2f : turm + 0.2f;
 				} else {
 						turm = randomSpawnTime;
 				}

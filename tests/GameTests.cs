@@ -309,5 +309,9 @@ public class GameTests
 		Run("wait 0.1");
 		Assert.Equal(1.4f, Kernel.mainGame.respawn.regenMin);
 		Assert.Equal(2.5f, Kernel.mainGame.respawn.regenMax);
+		// A wait drawn within 0.2 s of the last one (2.3 s) is moved 0.2 s from it, toward the middle.
+		var respawn = Kernel.mainGame.respawn;
+		var waits = Enumerable.Range(0, 50).Select(i => { respawn.turm = 2.3f; respawn.Regen(); return respawn.turm; }).ToList();
+		Assert.Contains(waits, wait => Math.Abs(wait - 2.1f) < 1e-5f);
 	}
 }
