@@ -223,7 +223,7 @@ public class MainGame : MonoBehaviour, IScene
 			var p = (GameObject) Resources.Load("Prefab/InterstitialAD");
 			var obj = FindObjectOfType<Interstitial>();
 			if(obj != null)
-				Destroy(obj);
+				Destroy(obj.gameObject);
 			Instantiate(p);
 		}
 		else
