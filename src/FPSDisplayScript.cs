@@ -9,23 +9,23 @@ public class FPSDisplayScript : MonoBehaviour
 
 	private void Start()
 	{
-		timeA = Time.timeSinceLevelLoad;
+		timeA = Time.time;
 		// Survives scene loads, so the counter keeps running across levels.
 		DontDestroyOnLoad(this);
 	}
 
 	private void Update()
 	{
-		// Counts frames within each second of level time; lastFPS holds the count of the previous
-		// second, plus one for the frame that closes it.
-		if (Time.timeSinceLevelLoad - timeA <= 1f)
+		// Counts frames within each second of game time, which goes on across level loads;
+		// lastFPS holds the count of the previous second, plus one for the frame that closes it.
+		if (Time.time - timeA <= 1f)
 		{
 			this.fps++;
 		}
 		else
 		{
 			this.lastFPS = this.fps + 1;
-			this.timeA = Time.timeSinceLevelLoad;
+			this.timeA = Time.time;
 			this.fps = 0;
 		}
 	}

@@ -16,11 +16,6 @@ namespace UnityEngine
 
 		public static float deltaTime { get; private set; }
 
-		public static float timeSinceLevelLoad
-		{
-			get { return time; }
-		}
-
 		internal static void Advance()
 		{
 			deltaTime = Engine.FrameTime * timeScale;
