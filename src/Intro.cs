@@ -79,7 +79,7 @@ public class Intro : MonoBehaviour, IScene
 
 		public void StartGame ()
 		{
-				Kernel.scensManager.ChangeScene (SceneManager.Scene.Game);
+				Kernel.sceneManager.ChangeScene (SceneManager.Scene.Game);
 				// hardText is shown only in hard mode; Intro.OnActive hides it again.
 				if (Kernel.mainGame.hardMode)
 						hardText.SetActive (Kernel.mainGame.hardMode);
@@ -87,6 +87,6 @@ public class Intro : MonoBehaviour, IScene
 
 		public void StartTutorial ()
 		{	
-				Kernel.scensManager.ChangeScene (SceneManager.Scene.Tutorial);
+				Kernel.sceneManager.ChangeScene (SceneManager.Scene.Tutorial);
 		}
 }

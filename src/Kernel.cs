@@ -18,7 +18,7 @@ public class Kernel : MonoBehaviour {
 	public static AudioManager audioManager;
 	public static ScoreManager scoreManager;
 	public static SkyControl skyControl;
-	public static SceneManager scensManager;
+	public static SceneManager sceneManager;
 	public static LeaderBoard leaderBoard;
 	public static Banner banner;
 	public static Quit quit;

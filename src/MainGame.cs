@@ -214,7 +214,7 @@ public class MainGame : MonoBehaviour, IScene
 	void GameOver()
 	{
 		StopGame();
-		Kernel.scensManager.ChangeScene(SceneManager.Scene.GameOver);
+		Kernel.sceneManager.ChangeScene(SceneManager.Scene.GameOver);
 
 		// playCount is 1 on the first round, so odd rounds load a new interstitial prefab after
 		// removing any existing one, and even rounds show it.

@@ -28,6 +28,6 @@ public class MainMenuButton : Button
 				// behind it.
 				if (Kernel.quit.transform.parent.gameObject.activeSelf)
 						return;
-				Kernel.scensManager.ChangeScene (SceneManager.Scene.Intro);
+				Kernel.sceneManager.ChangeScene (SceneManager.Scene.Intro);
 		}
 }

@@ -16,7 +16,7 @@ public class SceneManager : MonoBehaviour
 
 	void Start ()
 	{
-		Kernel.scensManager = this;
+		Kernel.sceneManager = this;
 		ChangeScene(Scene.Intro);
 	}
 	

@@ -136,7 +136,7 @@ public class Tutorial : MonoBehaviour, IScene
 			}
 			else if(Time.time - completeTime > 2f)
 			{
-				Kernel.scensManager.ChangeScene(SceneManager.Scene.Intro);
+				Kernel.sceneManager.ChangeScene(SceneManager.Scene.Intro);
 			}
 		}
 	}
