@@ -96,7 +96,7 @@ public class AudioManager : MonoBehaviour {
 		bgm.enabled = enable;
 	}
 	
-	public void ChnageBGM(AudioClip bgm)
+	public void ChangeBGM(AudioClip bgm)
 	{
 		if(audioScript != null)
 			audioScript.nextAudio = bgm;

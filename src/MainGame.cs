@@ -144,7 +144,7 @@ public class MainGame : MonoBehaviour, IScene
 		respawn.enabled = true;
 
 		scoreText.gameObject.SetActive(true);
-		Kernel.audioManager.ChnageBGM(gameBgm);
+		Kernel.audioManager.ChangeBGM(gameBgm);
 	}
 
 	//메인게임이 조금 있다가 시작될 것이고, 먼저 막아놓는다.
@@ -247,22 +247,22 @@ public class MainGame : MonoBehaviour, IScene
 		}
 	}
 
-	void OnChangeScore(int chnagedScore)
+	void OnChangeScore(int changedScore)
 	{
-		scoreText.text = chnagedScore.ToString();
+		scoreText.text = changedScore.ToString();
 		scoreText.ForceBuild();
 
 		// Hard mode levels up every 50 points, normal mode every 3.
 		if(hardMode)
 		{
-			if(chnagedScore % 50 == 0)
+			if(changedScore % 50 == 0)
 			{
 				LevelUp();
 			}
 		}
 		else
 		{
-			if(chnagedScore % 3 == 0)
+			if(changedScore % 3 == 0)
 			{
 				LevelUp();
 			}
