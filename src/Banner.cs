@@ -19,9 +19,7 @@ public class Banner : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		string adUnitId = string.Empty;
-		
-		adUnitId = "YOUR_BANNER_AD_UNIT_ID";
+		string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 		
 		bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 		

@@ -9,8 +9,7 @@ public class Interstitial : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
-        string adUnitId = string.Empty;
-        adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+        string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
         
         // Show is static and uses the shared ad, so this component's Start must have run before it
         // is called.
